@@ -1,0 +1,18 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class Showcrownsneeded : MonoBehaviour
+{
+	public int showcrownsneeded; 
+
+    /// <summary>
+    /// Mirrors the requirement that carselect.findcartoload last stored for the car on show.
+    /// </summary>
+    void  OnGUI (){
+
+    int theyneed = carselect.crownsneeded; 
+    GetComponent<GUIText>().text = theyneed.ToString(); 
+
+    }
+}
