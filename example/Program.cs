@@ -141,11 +141,16 @@ public static class Program
 		switch (words[0])
 		{
 		case "press":
-			MonoBehaviour script = scripts.Find(s => s.GetType().GetMethod(name, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly) != null);
-			if (script == null)
-				Console.WriteLine("no button " + name + " in " + scene);
-			else
-				script.GetType().GetMethod(name).Invoke(script, null);
+			foreach (MonoBehaviour script in scripts)
+			{
+				MethodInfo method = script.GetType().GetMethod(name, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+				if (method != null)
+				{
+					method.Invoke(script, null);
+					return;
+				}
+			}
+			Console.WriteLine("no button " + name + " in " + scene);
 			return;
 		case "touch":
 			GUITexture button = scripts.Select(s => s.GetType().GetField(name)?.GetValue(s) as GUITexture).FirstOrDefault(b => b != null);
