@@ -127,8 +127,7 @@ public class Selectgamemode : MonoBehaviour
    /// </summary>
    public void LoadExit()
     {
-    bool It = true; 
-    if (ModeSelected == It)
+    if (ModeSelected)
         {
         Qualifier.SetActive (true);
         Enduro.SetActive (true);

@@ -104,7 +104,6 @@ void Update ()
 	{
 	// Reads the saved index and crowns again each time the scene opens, so progress from races is
 	// shown.
-	bool It = true;
 	AudioListener.volume = 1; 
 	loading.SetActive(false);
 
@@ -127,9 +126,6 @@ void Update ()
     if (!PlayerPrefs.HasKey("carsunlocked"))
     PlayerPrefs.SetInt("carsunlocked", 1); 
     
-    else if (PlayerPrefs.HasKey("carsunlocked") == It)
-    	{
-    	}
     //end of check
 	
 	//Load amount of 'carsunlocked' from last adventure

@@ -70,7 +70,6 @@ public void exitgarage()
 //Always load latest crown progress on startup. 
 	void Start()
 	{
-	bool It = true;
 	loading.SetActive(false);
 
 	//Load progress data
@@ -91,9 +90,6 @@ public void exitgarage()
     if (!PlayerPrefs.HasKey("carsunlocked"))
     PlayerPrefs.SetInt("carsunlocked", 1); 
     
-    else if (PlayerPrefs.HasKey("carsunlocked") == It)
-    	{
-    	}
     //end of check
 	
 	//Load amount of 'carsunlocked' from last adventure

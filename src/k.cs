@@ -36,7 +36,6 @@ public class k : MonoBehaviour
     //Set definition level on startup
     void Awake()
     {
-        bool It = true;
         loadingscreen.SetActive(false);
         screenwidth = Screen.width;
         screenheight = Screen.height;
@@ -49,12 +48,12 @@ public class k : MonoBehaviour
         if (!PlayerPrefs.HasKey("defaultwidth"))
         PlayerPrefs.SetInt("defaultwidth", screenwidth);
         
-        if (PlayerPrefs.HasKey("qualitylevel") == It)
+        if (PlayerPrefs.HasKey("qualitylevel"))
         QualitySettings.SetQualityLevel(PlayerPrefs.GetInt("qualitylevel"), true);
 
         // Only runs once the options screen has saved a level; otherwise the native size is left
         // as it is.
-        if (PlayerPrefs.HasKey("definitionlevel") == It)
+        if (PlayerPrefs.HasKey("definitionlevel"))
         Changeresolution();
 
         if (!PlayerPrefs.HasKey("Shadowstate"))
