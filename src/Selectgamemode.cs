@@ -134,7 +134,6 @@ public class Selectgamemode : MonoBehaviour
         Options.SetActive (true);
         Twoup.SetActive (true); 
         Dodjaroo.SetActive (true); 
-        Options.SetActive (true);  
 
         Bathurstbutton.SetActive (false); 
         PhillipIslandbutton.SetActive (false);
@@ -165,7 +164,6 @@ public class Selectgamemode : MonoBehaviour
     Options.SetActive (false);
     Twoup.SetActive (false); 
     Dodjaroo.SetActive (false); 
-    Options.SetActive (false); 
     
     Bathurstbutton.SetActive (true); 
     PhillipIslandbutton.SetActive (true);

@@ -130,7 +130,6 @@ void Update ()
 	
 	//Load amount of 'carsunlocked' from last adventure
 	carsunlocked = PlayerPrefs.GetInt("carsunlocked");
-	carsunlocked = PlayerPrefs.GetInt("carsunlocked");
 }
     
 //Function to take the progress data and convert it into a physical car name to instantiate on the scene later with code: loadspot. 

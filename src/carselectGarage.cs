@@ -94,7 +94,6 @@ public void exitgarage()
 	
 	//Load amount of 'carsunlocked' from last adventure
 	carsunlocked = PlayerPrefs.GetInt("carsunlocked");
-	carsunlocked = PlayerPrefs.GetInt("carsunlocked");
 }
     
 //Function to take the progress data and convert it into a physical car name to instantiate on the scene later with code: loadspot. 
