@@ -12,7 +12,7 @@ public class carloader : MonoBehaviour
 	void Start ()
 	{
 		// Reads the car name chosen in carselect. That static survives the scene load.
-		cartoload = carselect.s;
+		cartoload = carselect.cartoload;
 
 		//Find spawnspot positions
 		float x = spawnspot.transform.position.x;

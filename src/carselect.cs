@@ -17,7 +17,7 @@ public class carselect : MonoBehaviour
 	public GameObject loading;
 	
 	[NonSerialized]
-	public static string s;
+	public static string cartoload;
 	[NonSerialized]
     public static int carselectnumber;
     [NonSerialized]
@@ -43,10 +43,10 @@ void Update ()
 	// Holding a finger there does not repeat the action.
 	var count = Input.touchCount;                             //code that allows for functions to run when button is touched by the player. 
     for (var i = 0; i < count; i++) {
-        var touchy = Input.GetTouch (i);
+        var touch = Input.GetTouch (i);
         // The lower bound is carsunlocked (1 by default), so index 0 stays out of reach unless
         // that key is 0.
-        if (touchy.phase == TouchPhase.Began && leftbutton.HitTest (touchy.position) && carselectnumber > carsunlocked)
+        if (touch.phase == TouchPhase.Began && leftbutton.HitTest (touch.position) && carselectnumber > carsunlocked)
         {
 			// Remove the old car before loading the next one, so only one model is on display.
 			Destroy(GameObject.FindGameObjectWithTag("Car"));
@@ -61,7 +61,7 @@ void Update ()
             updatebesttimes();
         }
         // 22 is the last index that findcartoload maps.
-        if (touchy.phase == TouchPhase.Began && rightbutton.HitTest (touchy.position) && carselectnumber < 22)
+        if (touch.phase == TouchPhase.Began && rightbutton.HitTest (touch.position) && carselectnumber < 22)
         {
 		Destroy(GameObject.FindGameObjectWithTag("Car"));
             DestroyLoadedCars();
@@ -73,7 +73,7 @@ void Update ()
             updatebesttimes();
         }
         
-        if (touchy.phase == TouchPhase.Began && drive.HitTest (touchy.position) && crowns >= crownsneeded)
+        if (touch.phase == TouchPhase.Began && drive.HitTest (touch.position) && crowns >= crownsneeded)
         {
 		loading.SetActive(true);
 		// Scene name is mode followed by track, for example "Enduro" + "suzuka".
@@ -81,17 +81,17 @@ void Update ()
 	    // Runs after the LoadScene call. The load takes effect later in the frame, so the choice
 	    // is still saved.
 	    PlayerPrefs.SetInt("carselectnumber", carselectnumber); 
-		PlayerPrefs.SetString("carselect", s);
+		PlayerPrefs.SetString("carselect", cartoload);
 		PlayerPrefs.Save();
 		GC.Collect ();
         }
         
-        if (touchy.phase == TouchPhase.Began && garage.HitTest (touchy.position))
+        if (touch.phase == TouchPhase.Began && garage.HitTest (touch.position))
         {
 		loading.SetActive(true);
 		SceneManager.LoadScene("Garage");
 	    PlayerPrefs.SetInt("carselectnumber", carselectnumber); 
-		PlayerPrefs.SetString("carselect", s);
+		PlayerPrefs.SetString("carselect", cartoload);
 		PlayerPrefs.Save();
 		GC.Collect ();
         }
@@ -139,139 +139,139 @@ void findcartoload()
 // name and cost. This table must match carselectGarage.findcartoload.
 if (carselectnumber == 0)
 {
-s = "interceptor"; 
+cartoload = "interceptor"; 
 crownsneeded = 50; 
 }
 
 if (carselectnumber == 1)
 {
-s = "cortina";
+cartoload = "cortina";
 crownsneeded = 0; 
 }
 
 if (carselectnumber == 2)
 {
-s = "mini";
+cartoload = "mini";
 crownsneeded = 5; 
 }
 
 if (carselectnumber == 3)
 {
-s = "fordxd";
+cartoload = "fordxd";
 crownsneeded = 5; 
 }
 
 if (carselectnumber == 4)
 {
-s = "holdenvh";
+cartoload = "holdenvh";
 crownsneeded = 10; 
 }
 
 if (carselectnumber == 5)
 {
-s = "fordxe";
+cartoload = "fordxe";
 crownsneeded = 15; 
 }
 
 if (carselectnumber == 6)
 {
-s = "fordea";
+cartoload = "fordea";
 crownsneeded = 20; 
 }
 
 if (carselectnumber == 7)
 {
-s = "holdenvn";
+cartoload = "holdenvn";
 crownsneeded = 25; 
 }
 
 if (carselectnumber == 8)
 {
-s = "fordxy";
+cartoload = "fordxy";
 crownsneeded = 30; 
 }
 
 if (carselectnumber == 9)
 {
-s = "holdenhq";
+cartoload = "holdenhq";
 crownsneeded = 35; 
 }
 
 if (carselectnumber == 10)
 {
-s = "fordxdsupercar";
+cartoload = "fordxdsupercar";
 crownsneeded = 40; 
 }
 
 if (carselectnumber == 11)
 {
-s = "holdenvhsupercar";
+cartoload = "holdenvhsupercar";
 crownsneeded = 50; 
 }
 
 if (carselectnumber == 12)
 {
-s = "fordxesupercar";
+cartoload = "fordxesupercar";
 crownsneeded = 60; 
 }
 
 if (carselectnumber == 13)
 {
-s = "holdenvl";
+cartoload = "holdenvl";
 crownsneeded = 70; 
 }
 
 if (carselectnumber == 14)
 {
-s = "holdenvnsupercar";
+cartoload = "holdenvnsupercar";
 crownsneeded = 80; 
 }
 
 if (carselectnumber == 15)
 {
-s = "nissanr32";
+cartoload = "nissanr32";
 crownsneeded = 90; 
 }
 
 if (carselectnumber == 16)
 {
-s = "fordsierra";
+cartoload = "fordsierra";
 crownsneeded = 100; 
 }
 
 if (carselectnumber == 17)
 {
-s = "fordebsupercar";
+cartoload = "fordebsupercar";
 crownsneeded = 110; 
 }
 
 if (carselectnumber == 18)
 {
-s = "holdenve";
+cartoload = "holdenve";
 crownsneeded = 120; 
 }
 
 if (carselectnumber == 19)
 {
-s = "fordfg";
+cartoload = "fordfg";
 crownsneeded = 130; 
 }
 
 if (carselectnumber == 20)
 {
-s = "mercedese63";
+cartoload = "mercedese63";
 crownsneeded = 140; 
 }
 
 if (carselectnumber == 21)
 {
-s = "holdenvf";
+cartoload = "holdenvf";
 crownsneeded = 150; 
 }
 
 if (carselectnumber == 22)
 {
-s = "fordfgx";
+cartoload = "fordfgx";
 crownsneeded = 160; 
 }
 
@@ -285,7 +285,7 @@ float x = loadspot.transform.position.x;
 float y = loadspot.transform.position.y;
 float z = loadspot.transform.position.z;
 // The display prefab is the car name plus "body", loaded from Resources.
-Instantiate(Resources.Load(s + "body"), new Vector3(x,y,z), loadspot.rotation);
+Instantiate(Resources.Load(cartoload + "body"), new Vector3(x,y,z), loadspot.rotation);
 }
 
 /// <summary>
@@ -297,30 +297,30 @@ public void updatebesttimes()
 if (Selectgamemode.gamemode == "Qualifier")
 {
 Qualifiertimes.active = true; 
-DisplaySector1.cartoshow = s; 
-DisplaySector2.cartoshow = s; 
-DisplayTotal.cartoshow = s; 
+DisplaySector1.cartoshow = cartoload; 
+DisplaySector2.cartoshow = cartoload; 
+DisplayTotal.cartoshow = cartoload; 
 }
 
 if (Selectgamemode.gamemode == "Enduro")
 {
 Endurotimes.active = true; 
-Showendurolaps.cartoshow = s; 
-Showendurolaps2.cartoshow = s; 
+Showendurolaps.cartoshow = cartoload; 
+Showendurolaps2.cartoshow = cartoload; 
 }
 
 if (Selectgamemode.gamemode == "2up")
 {
 best2uptimes.active = true; 
-Displaybest2up.cartoshow = s; 
+Displaybest2up.cartoshow = cartoload; 
 }
 
 if (Selectgamemode.gamemode == "Dodjaroo")
 {
 Dodjarootimes.active = true; 
-DisplaySector1.cartoshow = s; 
-DisplaySector2.cartoshow = s; 
-DisplayTotal.cartoshow = s; 
+DisplaySector1.cartoshow = cartoload; 
+DisplaySector2.cartoshow = cartoload; 
+DisplayTotal.cartoshow = cartoload; 
 }
 
 

@@ -8,7 +8,7 @@ public class RaceTests : SceneTest
 	[Fact]
 	public void CarloaderPlacesTheChosenCarAtTheSpawnSpot()
 	{
-		carselect.s = "mini";
+		carselect.cartoload = "mini";
 		carloader loader = Make<carloader>();
 		loader.spawnspot.transform.position = new Vector3(1, 2, 3);
 		loader.gameObject.SendMessage("Start");
