@@ -11,8 +11,7 @@ public class Showcrownsneeded : MonoBehaviour
     /// </summary>
     void  OnGUI (){
 
-    int theyneed = carselect.crownsneeded; 
-    GetComponent<GUIText>().text = theyneed.ToString(); 
+    GetComponent<GUIText>().text = carselect.crownsneeded.ToString(); 
 
     }
 }

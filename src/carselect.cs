@@ -281,11 +281,8 @@ crownsneeded = 160;
 //Function to instantiate the car we determined from the function above. 
 public void loadcarselect()
 {
-float x = loadspot.transform.position.x;
-float y = loadspot.transform.position.y;
-float z = loadspot.transform.position.z;
 // The display prefab is the car name plus "body", loaded from Resources.
-Instantiate(Resources.Load(cartoload + "body"), new Vector3(x,y,z), loadspot.rotation);
+Instantiate(Resources.Load(cartoload + "body"), loadspot.position, loadspot.rotation);
 }
 
 /// <summary>

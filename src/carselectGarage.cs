@@ -243,11 +243,8 @@ crownsneeded = 160;
 //Function to instantiate the car we determined from the function above. 
 public void loadcarselect()
 {
-float x = loadspot.transform.position.x;
-float y = loadspot.transform.position.y;
-float z = loadspot.transform.position.z;
 // The garage prefab is the car name plus "garage".
-Instantiate(Resources.Load(carselect + "garage"), new Vector3(x,y,z), loadspot.rotation);
+Instantiate(Resources.Load(carselect + "garage"), loadspot.position, loadspot.rotation);
 }
 
 public void DestroyLoadedCars()
